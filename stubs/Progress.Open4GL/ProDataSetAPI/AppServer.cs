@@ -40,6 +40,7 @@ namespace Progress.Open4GL.ProDataSetAPI
       DataTableMetaData tableMeta = dataSetMeta.Tables[0];
       DataTable table = database.Tables[tableMeta.Name];
       long firObjId = (long)parms[1];
+      long rowstoBatch = (long)parms[2];
       string restartRowId = (string)parms[5];
       List<DataRow> batch = new List<DataRow>();
       string next = "";
@@ -52,7 +53,7 @@ namespace Progress.Open4GL.ProDataSetAPI
           DataRow row = table.Rows[i];
           if (!matching.Contains(row) || !long.TryParse(row["firObjId"] as string, out long id) || id != firObjId)
             continue;
-          if (batch.Count < (long)parms[2])
+          if (batch.Count < rowstoBatch)
             batch.Add(row);
           else
             next = i.ToString();

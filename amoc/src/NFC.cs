@@ -35,8 +35,7 @@ namespace amoc
             {
                 // The proxy only works with version 5 of the Dynamic API runtime. Any other
                 // version fails here, before a connection is attempted.
-                bool bMatch = RunTimeProperties.DynamicApiVersion == 5;
-                if (!bMatch)
+                if (RunTimeProperties.DynamicApiVersion != PROXY_VER)
                 {
                     /*
                     * There is a version mismatch between this generated proxy class and the class of the imported/used 
@@ -76,8 +75,7 @@ namespace amoc
         {
             try
             {
-                bool bMatch = (RunTimeProperties.DynamicApiVersion == 5);
-                if (!bMatch)
+                if (RunTimeProperties.DynamicApiVersion != PROXY_VER)
                 {
                     /*
                     * There is a version mismatch between this generated proxy class and the class of the imported/used 
@@ -109,8 +107,7 @@ namespace amoc
         {
             try
             {
-                bool bMatch = (RunTimeProperties.DynamicApiVersion == 5);
-                if (!bMatch)
+                if (RunTimeProperties.DynamicApiVersion != PROXY_VER)
                 {
                     /*
                     * There is a version mismatch between this generated proxy class and the class of the imported/used 
@@ -139,8 +136,7 @@ namespace amoc
         {
             try
             {
-                bool bMatch = (RunTimeProperties.DynamicApiVersion == 5);
-                if (!bMatch)
+                if (RunTimeProperties.DynamicApiVersion != PROXY_VER)
                 {
                     /*
                     * There is a version mismatch between this generated proxy class and the class of the imported/used 
@@ -230,18 +226,15 @@ namespace amoc
             * Declare other variables needed for the procedure call.
             */
             RqContext rqCtx = null;
-            string _progressReturnVal;
-            object outValue;
             ParameterSet parms;
             MetaSchema tableMetaSchema;
             
             /*
             * Make sure the Connection is still available.
             */
-            bool bOk = this.isSessionAvailable();
             // If the session has been released, the call is rejected here, before any parameters
             // are built.
-            if (!bOk)
+            if (!this.isSessionAvailable())
             {
                 /*
                 * The Connection object is not available.  Maybe it has been released.
@@ -295,16 +288,13 @@ namespace amoc
             * Get output parameters - both declared and return value.  Also release the RqContext object used in the API call
             * because it is no longer required.
             */
-            outValue = parms.getOutputParameter(4);
             // The casts below assume the server filled these parameters with a bool, a string and
             // the strongly typed dataset. A different type raises InvalidCastException.
-            lastBatch = (bool)outValue;
-            outValue = parms.getOutputParameter(5);
+            lastBatch = (bool)parms.getOutputParameter(4);
             // restartRowId is replaced with the server's position. When lastBatch is false, pass
             // it back unchanged to get the next batch.
-            restartRowId = (string)outValue;
-            outValue = parms.getOutputParameter(6);
-            dsarbeitsmittel = (amoc.StrongTypesNS.dsarbeitsmittelDataSet)outValue;
+            restartRowId = (string)parms.getOutputParameter(5);
+            dsarbeitsmittel = (amoc.StrongTypesNS.dsarbeitsmittelDataSet)parms.getOutputParameter(6);
             // The request context is released before the fill-error check. That way it is freed
             // even when the exception below is thrown.
             if (rqCtx != null)
@@ -315,8 +305,7 @@ namespace amoc
             if (parms.DataSetFillErrors > 0)
                 throw new Open4GLException(38L, new object[1] {parms.DataSetFillErrorString});
             // The return value is the string that the server procedure returns.
-            _progressReturnVal   =  (string)parms.ProcedureReturnValue;
-            return _progressReturnVal;
+            return (string)parms.ProcedureReturnValue;
         }
     }
     

@@ -23,8 +23,7 @@ namespace firmaOC
       {
         // The runtime's dynamic API version must equal PROXY_VER exactly; any mismatch, older or
         // newer, stops construction.
-        bool v = (RunTimeProperties.DynamicApiVersion == PROXY_VER);
-        if (!v)
+        if (RunTimeProperties.DynamicApiVersion != PROXY_VER)
           throw new Open4GLException(WrongProxyVer, null);
         // A null or empty URL falls back to "firma", the same name used by the other constructors.
         if(connectObj.Url == null || connectObj.Url.Equals(""))
@@ -217,16 +216,11 @@ namespace firmaOC
         
 
         // Get the output parameters
-        Object outValue;
+        lastBatch = (System.Boolean)parms.getOutputParameter(4);
 
-        outValue = parms.getOutputParameter(4);
-        lastBatch = (System.Boolean)outValue;
+        restartRowId = (System.String)parms.getOutputParameter(5);
 
-        outValue = parms.getOutputParameter(5);
-        restartRowId = (System.String)outValue;
-
-        outValue = parms.getOutputParameter(6);
-        dsfirma = (firmaOC.StrongTypesNS.dsfirmaDataSet)outValue;
+        dsfirma = (firmaOC.StrongTypesNS.dsfirmaDataSet)parms.getOutputParameter(6);
 
         // The request context is released before the fill-error check so that throwing does not
         // leave it held.

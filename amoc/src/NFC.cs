@@ -164,7 +164,7 @@ namespace amoc
         /// static constructor, so every call shares the same metadata instance.
         /// </summary>
         private static DataSetMetaData amOC_DSMetaData1 = new DataSetMetaData(0, 
-            "dsarbeitsmittel", 6, 4, "amoc.StrongTypesNS.dsarbeitsmittelDataSet");
+            "dsarbeitsmittel", 6, ParameterSet.INPUT_OUTPUT, "amoc.StrongTypesNS.dsarbeitsmittelDataSet");
 
         private static DataTableMetaData amOC_MetaData11;
 

@@ -129,7 +129,7 @@ namespace firmaOC
 	/// The dataset and table metadata are static and shared by every instance; the static
 	/// constructor fills in the fields once.
 	/// </summary>
-	private static DataSetMetaData firmaOC_DSMetaData1 = new DataSetMetaData(0, "dsfirma", 6, 4,"firmaOC.StrongTypesNS.dsfirmaDataSet");
+	private static DataSetMetaData firmaOC_DSMetaData1 = new DataSetMetaData(0, "dsfirma", 6, ParameterSet.INPUT_OUTPUT,"firmaOC.StrongTypesNS.dsfirmaDataSet");
 	/// <summary>
 	/// The table has 25 fields, which must match the count of setFieldDesc calls below (1 to 25).
 	/// </summary>
@@ -208,8 +208,8 @@ namespace firmaOC
         parms.setBooleanParameter(4, false, ParameterSet.OUTPUT, UnknownType.None);
 
         MetaSchema dynSchema = new MetaSchema();
-        // The 6 and 4 here must match the values in firmaOC_DSMetaData1's declaration.
-        dynSchema.addDataSetSchema(firmaOC_DSMetaData1,  6, 4);
+        // The 6 and ParameterSet.INPUT_OUTPUT here must match the values in firmaOC_DSMetaData1's declaration.
+        dynSchema.addDataSetSchema(firmaOC_DSMetaData1,  6, ParameterSet.INPUT_OUTPUT);
 
         // Make the call
         rqCtx = runProcedure("Main/Firma/OpenClient/firma.p", parms, dynSchema );
